@@ -69,8 +69,6 @@ public class c05Col : MonoBehaviour
     /// </summary>
     /// <param name="position">変更するボタンの位置</param>
     private void ChangeColor(int position){
-       // onClickButton has already played this sound, so one press plays the click twice.
-       AudioManager.instance.PlaySE(AudioManager.SE.OnButton);
         // Example: WHITE + 1 = Max, which wraps back to RED.
         currentCOLOR[position]++;//次のｃｏｌｏｒに変える(+1する)
         if(currentCOLOR[position] >= SEL_COLOR.Max){//Maxに到達したら

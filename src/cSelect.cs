@@ -31,6 +31,7 @@ public class cSelect : MonoBehaviour
             // cleared.
             flagName = "CONS_SEIKAI_FLAG" + i;
             intSeikaiFlag[i] = PlayerPrefs.GetInt(flagName); //intSeikaiFlagを配列であてる
+            SeikaiButton(i); // cyan once cleared, else white
             // SeikaiButtonInteractable touches index i+1, so i stops at 8 to stay inside the
             // 10-element array.
             if (i < 9) //  ボタンが9でありがとう出したい
