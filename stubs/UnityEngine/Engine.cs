@@ -15,8 +15,7 @@ namespace UnityEngine
         /// <summary>The scenes that can be loaded, by name.</summary>
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static string sceneName { get; private set; }
-        public static float time { get; private set; }
-
+        static float time;
         static string pendingScene;
         static readonly List<MonoBehaviour> starting = new List<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -27,7 +26,7 @@ namespace UnityEngine
         /// <summary>Destroys every object, kept ones too, and drops what waits.</summary>
         public static void Reset()
         {
-            objects.ToArray().ForEach(go => go.DestroyTree());
+            foreach (var go in objects.ToArray()) go.DestroyTree();
             starting.Clear();
             coroutines.Clear();
             pendingScene = null;
@@ -95,8 +94,6 @@ namespace UnityEngine
         static void Call(MonoBehaviour script, string method) =>
             script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)
                 ?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);
-
-        static void ForEach<T>(this T[] items, Action<T> action) => Array.ForEach(items, action);
     }
 }
 
