@@ -106,8 +106,8 @@ public class cCom : MonoBehaviour
                                            // おっきい数/10の余り
         int row = (int)currentPanel / 10; //縦生成
                                           //おっきい数/10
-        col = -1000 * col; // PanelSize.xを-1かけた
-        row = 700 * row; // PanelSize.yをかけた
+        col = -(int)PanelSize.x * col; // PanelSize.xを-1かけた
+        row = (int)PanelSize.y * row; // PanelSize.yをかけた
         // PaneOP values give col 0 to -3, which the multiply turns positive; flipping back keeps
         // OP screens at x 0, -1000, -2000, -3000 on row 0.
         if (currentPanel == Panel.PaneOP || currentPanel == Panel.PaneOP2 ||
