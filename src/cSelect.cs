@@ -27,9 +27,8 @@ public class cSelect : MonoBehaviour
         for (int i = 0; i < 10; i++) // ButtonStageの中の何かのテキスト
         {
             strStageName[i] = txtStageName[i].GetComponent<Text>().text; // Stageテキストを入れる
-            // Same key format as cCom.CONS_SEIKAI_FLAG plus number; an absent key reads as 0, not
-            // cleared.
-            flagName = "CONS_SEIKAI_FLAG" + i;
+            // An absent key reads as 0, not cleared.
+            flagName = cCom.CONS_SEIKAI_FLAG + i;
             intSeikaiFlag[i] = PlayerPrefs.GetInt(flagName); //intSeikaiFlagを配列であてる
             SeikaiButton(i); // cyan once cleared, else white
             // SeikaiButtonInteractable touches index i+1, so i stops at 8 to stay inside the
@@ -92,8 +91,8 @@ public class cSelect : MonoBehaviour
     {
         AudioManager.instance.SEOnButton();
         string strStageName = this.strStageName[intStage]; //strStageNameにこのalの値
-        PlayerPrefs.SetInt("NOW_STAGE_NUMBER", intStage); // ※関連書式作成
-        PlayerPrefs.SetString("NOW_STAGE_NAME", strStageName); // 保持、このスクリプトの値を別スクリプトで使いたいなんて毎回あるわけやん？
+        PlayerPrefs.SetInt(cCom.NOW_STAGE_NUMBER, intStage); // ※関連書式作成
+        PlayerPrefs.SetString(cCom.NOW_STAGE_NAME, strStageName); // 保持、このスクリプトの値を別スクリプトで使いたいなんて毎回あるわけやん？
         // Hint and answer flags are reset on every stage entry.
         PlayerPrefs.SetInt(cCom.CONS_FLAG_HINT, 0); // どちらも０から始める
         PlayerPrefs.SetInt(cCom.CONS_FLAG_KOTAE, 0);

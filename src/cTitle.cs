@@ -13,7 +13,7 @@ public class cTitle : MonoBehaviour
         AudioManager.instance.PlayBGM(AudioManager.BGM.Zenmetu); // IN 
         // Mode comes from the title text: "0" is full mode, any other value trial.
         strTaiSei = txtTaiSei.GetComponent<Text>().text;
-        PlayerPrefs.SetString("CONS_TAIKENBAN", strTaiSei); // 体験版かどうかを記憶
+        PlayerPrefs.SetString(cCom.CONS_TAIKENBAN, strTaiSei); // 体験版かどうかを記憶
         if (strTaiSei == "0")
         {
             TextTaiOnly.SetActive(false);
