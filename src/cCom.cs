@@ -387,10 +387,10 @@ public class cCom : MonoBehaviour
     IEnumerator OnePointWait()
     {
         AudioManager.instance.SEOnHakken();
-        imageNoClick.gameObject.SetActive(true);
+        imageNoClick.SetActive(true);
         yield return new WaitForSeconds(2.0f); //1point分の間隔を2秒にする
         Debug.Log("クリアしたよ");
-        imageNoClick.gameObject.SetActive(false);
+        imageNoClick.SetActive(false);
         // GotoClear1 saves the clear flag, so the save happens only after the wait completes.
         GotoClear1();
     }
@@ -416,12 +416,12 @@ public class cCom : MonoBehaviour
     IEnumerator SubOnePointWait()
     {
         AudioManager.instance.SEOnHakken();
-        imageNoClick.gameObject.SetActive(true);
+        imageNoClick.SetActive(true);
         ItemSabuInput.SetActive(false); // インプットさぶい
         ItemKey.SetActive(true); // 鍵
         ItemSabuMessage.SetActive(false);
         yield return new WaitForSeconds(2.0f); //1point分の間隔を2秒にする
-        imageNoClick.gameObject.SetActive(false);
+        imageNoClick.SetActive(false);
         ShowPanel(Panel.Pane03);
     }
 
