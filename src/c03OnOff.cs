@@ -19,7 +19,7 @@ public class c03OnOff : MonoBehaviour
         for(int i = 0;i<this.InImageOnOff.Length;i++){//ImageOnOff.Lengthの数だけ、繰り返し処理
             // Every switch starts off, which overrides any on states set in the inspector.
             bOnOffNow[i] = false; //最初に配列のi番目にfalse（白）
-            ChengeOnOff2(i);
+            ShowOnOffImage(i);
         }
     }
 
@@ -37,10 +37,10 @@ public class c03OnOff : MonoBehaviour
         }else{
             bOnOffNow[intButton] = true;
         }
-        ChengeOnOff2(intButton);
+        ShowOnOffImage(intButton);
     }
 
-    private void ChengeOnOff2(int intButton){//int intButtonにはＹたボタン番号はいってる
+    private void ShowOnOffImage(int intButton){//int intButtonにはＹたボタン番号はいってる
          //変更したいボタン名.色変えるメソッド= UnityEngine.Color.その色にしたいなら文字指定;
         Image temp = InImageOnOff[intButton];//tempにボタン情報保存
 
